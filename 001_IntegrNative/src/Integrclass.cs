@@ -29,12 +29,11 @@ namespace IntegrNative {
           
           string ctfFilePath = assembly.Location;
           
-          // Finds the last backslash so the file name can be cut off. For
-          // "C:\app\IntegrNative.dll" the index is 6, leaving "C:\app". If no backslash is found
-          // the index is -1 and Remove throws, which lands in the catch below.
-          int lastDelimiter = ctfFilePath.LastIndexOf(@"\");
+          // Finds the last directory separator so the file name can be cut off. For
+          // "/app/IntegrNative.dll" the index is 4, leaving "/app".
+          int lastDelimiter = ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
 
-          // Removes everything from the last backslash to the end, so the result is the directory
+          // Removes everything from the last separator to the end, so the result is the directory
           // without a trailing separator.
           ctfFilePath = ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
           

@@ -55,11 +55,9 @@ namespace Integr
           // The full file path of the loaded assembly; only its folder is kept below.
           string ctfFilePath= assembly.Location; 
           
-          // The folder is cut at the last backslash. Example: "C:\apps\Integr.dll" gives
-          // lastDelimiter 7, and Remove(7, 18 - 7) leaves "C:\apps" with no trailing separator. A
-          // path with no backslash gives -1, Remove then throws ArgumentOutOfRangeException, and
-          // the catch below stores it in ex_.
-          int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+          // The folder is cut at the last directory separator. Example: "/apps/Integr.dll" gives
+          // lastDelimiter 5, and Remove(5, 16 - 5) leaves "/apps" with no trailing separator.
+          int lastDelimiter= ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
           
           ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter)); 
           // A fragment matched against resource names, not a complete resource name.
@@ -91,8 +89,7 @@ namespace Integr
         catch(Exception ex)
         {
           // Wraps the cause so that callers see one message for any load failure. The original
-          // exception, including an ArgumentOutOfRangeException from the path trimming, stays
-          // available as InnerException.
+          // exception stays available as InnerException.
           ex_ = new Exception(@"MWArray assembly failed to be initialized", ex);
         }
       }

@@ -31,9 +31,8 @@ namespace MatrixComp
           string ctfFilePath= assembly.Location;
 
           // Strips the file name from the assembly path, leaving the directory without a trailing
-          // backslash: "C:\lib\MatrixComp.dll" gives "C:\lib". With no backslash, LastIndexOf
-          // returns -1 and Remove throws, which the catch below turns into ex_.
-          int lastDelimiter= ctfFilePath.LastIndexOf(@"\");
+          // separator: "/lib/MatrixComp.dll" gives "/lib".
+          int lastDelimiter= ctfFilePath.LastIndexOf(Path.DirectorySeparatorChar);
 
           ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter));
 
