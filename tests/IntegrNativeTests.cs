@@ -82,14 +82,14 @@ namespace Tests
     }
 
     [Fact]
-    public void WaitForFiguresToDieBlocksUntilTheFiguresAreClosed()
+    public async Task WaitForFiguresToDieBlocksUntilTheFiguresAreClosed()
     {
       integr.myfplot("x", 0.0, 1.0);
 
       Task wait = Task.Run(integr.WaitForFiguresToDie);
-      Assert.False(wait.Wait(2000));
+      Assert.NotSame(wait, await Task.WhenAny(wait, Task.Delay(2000)));
       Figures.CloseAll();
-      Assert.True(wait.Wait(10000));
+      Assert.Same(wait, await Task.WhenAny(wait, Task.Delay(10000)));
     }
   }
 }
