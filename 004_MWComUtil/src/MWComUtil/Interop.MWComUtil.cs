@@ -9,7 +9,7 @@ namespace MWComUtil
     /// send the wrong type to the component.
     /// </summary>
     [CompilerGenerated]
-    [TypeIdentifier("63ebc3f8-f41c-4daa-93fb-6074567785a7", "MWComUtil.mwDataType"), Guid("E47B19A6-F1A5-4EC5-A517-BAD4413BC880")]
+    [Guid("E47B19A6-F1A5-4EC5-A517-BAD4413BC880")]
     public enum mwDataType
     {
         mwTypeChar = 4,

@@ -8,7 +8,7 @@ namespace MWComUtil
     /// Values must match the COM type library; Matrix forces outputs into plain arrays that
     /// DisplayResult can walk.
     /// </summary>
-    [TypeIdentifier("63ebc3f8-f41c-4daa-93fb-6074567785a7", "MWComUtil.mwArrayFormat"), Guid("9E8F9403-92FE-4AB2-B133-C15107442932"), CompilerGenerated]
+    [Guid("9E8F9403-92FE-4AB2-B133-C15107442932"), CompilerGenerated]
     public enum mwArrayFormat
     {
         mwArrayFormatAsIs = 0,

@@ -1,0 +1,6 @@
+function r = divideMatrices(a, b)
+% DIVIDEMATRICES a / b{1} / b{2} / ..., left to right.
+r = a;
+for k = 1:numel(b)
+  r = r / b{k};
+end
