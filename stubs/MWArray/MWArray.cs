@@ -19,7 +19,7 @@ namespace MathWorks.MATLAB.NET.Arrays
     /// <summary>
     /// The value held: double when 1x1, double[,] otherwise, string for char data.
     /// </summary>
-    public object Value { get; private set; }
+    public object Value { get; }
 
     public static implicit operator MWArray(double value)
     {

@@ -17,7 +17,7 @@ namespace MathWorks.MATLAB.NET.Utility
   /// </summary>
   public class MWMCR
   {
-    private const string Octave = "octave-cli";
+    private const string OctaveCli = "octave-cli";
 
     // Starts every line that Octave writes for this class; other lines are the M-code's own output.
     private const string Mark = "@@mwmcr ";
@@ -32,7 +32,7 @@ namespace MathWorks.MATLAB.NET.Utility
       get
       {
         return (Environment.GetEnvironmentVariable("PATH") ?? "").Split(Path.PathSeparator)
-          .Any(folder => folder.Length > 0 && File.Exists(Path.Combine(folder, Octave)));
+          .Any(folder => folder.Length > 0 && File.Exists(Path.Combine(folder, OctaveCli)));
       }
     }
 
@@ -48,7 +48,7 @@ namespace MathWorks.MATLAB.NET.Utility
       string folder = Directory.CreateTempSubdirectory().FullName;
       ZipFile.ExtractToDirectory(embeddedCtfStream, folder);
 
-      ProcessStartInfo start = new ProcessStartInfo(Octave, "--quiet --norc");
+      ProcessStartInfo start = new ProcessStartInfo(OctaveCli, "--quiet --norc");
       start.RedirectStandardInput = true;
       start.RedirectStandardOutput = true;
       octave = Process.Start(start);
