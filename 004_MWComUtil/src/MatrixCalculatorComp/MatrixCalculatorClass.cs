@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using MathWorks.MATLAB.NET.Utility;
@@ -29,7 +30,7 @@ namespace MatrixCalculatorComp
         {
           Assembly assembly= Assembly.GetExecutingAssembly();
 
-          mcr = new MWMCR("", System.IO.Path.GetDirectoryName(assembly.Location),
+          mcr = new MWMCR("", Path.GetDirectoryName(assembly.Location),
                           assembly.GetManifestResourceStream("MatrixCalculatorComp.ctf"), true);
         }
         catch (Exception ex)
