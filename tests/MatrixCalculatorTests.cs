@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
+using System.Numerics;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
@@ -76,6 +77,16 @@ namespace Tests
       calculator.divideMatrices(1, ref result, new int[,] { { 4, 6 }, { 8, 10 } }, new object[] { new int[,] { { 2, 0 }, { 0, 2 } } });
 
       Assert.Equal(new double[,] { { 2, 3 }, { 4, 5 } }, Assert.IsType<double[,]>(result));
+    }
+
+    [Fact]
+    public void EigenValueGivesComplexEigenvaluesWhole()
+    {
+      object result = null;
+
+      calculator.eigenValue(1, ref result, new double[,] { { 0, -1 }, { 1, 0 } });
+
+      Assert.Equal(new Complex[,] { { new Complex(0, 1) }, { new Complex(0, -1) } }, Assert.IsType<Complex[,]>(result));
     }
 
     [Fact]

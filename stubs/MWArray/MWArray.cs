@@ -1,5 +1,6 @@
 // Stand-in for the MATLAB Runtime's array type, which can't be had here: an MWArray holds one
-// value as MWMCR hands it to Octave and back (a double, a double[,], a string or an object[]).
+// value as MWMCR hands it to Octave and back (a double, a double[,], a string or an object[]; back
+// from Octave also a Complex or Complex[,]).
 using System;
 using System.Globalization;
 using System.Text;
@@ -17,7 +18,8 @@ namespace MathWorks.MATLAB.NET.Arrays
     }
 
     /// <summary>
-    /// The value held: double when 1x1, double[,] otherwise, string for char data.
+    /// The value held: double when 1x1, double[,] otherwise, Complex or Complex[,] when complex,
+    /// string for char data.
     /// </summary>
     public object Value { get; }
 

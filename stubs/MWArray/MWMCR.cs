@@ -8,6 +8,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Numerics;
 using MathWorks.MATLAB.NET.Arrays;
 
 namespace MathWorks.MATLAB.NET.Utility
@@ -101,7 +102,8 @@ namespace MathWorks.MATLAB.NET.Utility
 
     /// <summary>
     /// Calls the M-function with the inputs in order and gives back numArgsOut outputs: double when
-    /// 1x1 real, double[,] otherwise, string for char. An error in Octave throws its message.
+    /// 1x1 real, double[,] otherwise, Complex or Complex[,] when complex, string for char. An error in
+    /// Octave throws its message.
     /// </summary>
     private object[] Call(string functionName, int numArgsOut, object[] argsIn)
     {
@@ -109,8 +111,9 @@ namespace MathWorks.MATLAB.NET.Utility
       {
         Send("__args = {" + string.Join(", ", argsIn.Select(ToOctave)) + "}; __out = cell(1, " + numArgsOut
              + "); [__out{:}] = " + functionName + "(__args{:}); for __k = 1:" + numArgsOut
-             + ", __x = double(__out{__k}); printf('" + Mark + "%d %d %d', ischar(__out{__k}), rows(__x), columns(__x));"
-             + " printf(' %.17g', __x); printf('\\n'); end");
+             + ", __x = double(__out{__k}); printf('" + Mark + "%d %d %d %d', ischar(__out{__k}), iscomplex(__x), rows(__x),"
+             + " columns(__x)); printf(' %.17g', real(__x)); if iscomplex(__x), printf(' %.17g', imag(__x)); end;"
+             + " printf('\\n'); end");
         return Receive().ToArray();
       }
     }
@@ -146,13 +149,22 @@ namespace MathWorks.MATLAB.NET.Utility
           error = new string(words.Skip(1).Select(code => (char)int.Parse(code)).ToArray());
           continue;
         }
-        double[] data = words.Skip(3).Select(word => double.Parse(word.Replace("Inf", "Infinity"),
+        double[] data = words.Skip(4).Select(word => double.Parse(word.Replace("Inf", "Infinity"),
                                                                   CultureInfo.InvariantCulture)).ToArray();
-        int rows = int.Parse(words[1]);
-        int cols = int.Parse(words[2]);
+        int rows = int.Parse(words[2]);
+        int cols = int.Parse(words[3]);
         if (words[0] == "1")
         {
           outputs.Add(new string(data.Select(code => (char)code).ToArray()));
+        }
+        else if (words[1] == "1")
+        {
+          Complex[,] matrix = new Complex[rows, cols];
+          for (int i = 0; i < matrix.Length; i++)
+          {
+            matrix[i % rows, i / rows] = new Complex(data[i], data[matrix.Length + i]);
+          }
+          outputs.Add(matrix.Length == 1 ? (object)matrix[0, 0] : matrix);
         }
         else if (rows == 1 && cols == 1)
         {
