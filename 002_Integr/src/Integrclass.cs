@@ -61,7 +61,7 @@ namespace Integr
           
           ctfFilePath= ctfFilePath.Remove(lastDelimiter, (ctfFilePath.Length - lastDelimiter)); 
           // A fragment matched against resource names, not a complete resource name.
-          string ctfFilePath1= @"Integr.ctf";
+          string ctfFileName= @"Integr.ctf";
           // Stays null when no resource name matches, and in that case null is what reaches the
           // MWMCR constructor along with the folder path.
           Stream embeddedCtfStream= null;              
@@ -72,7 +72,7 @@ namespace Integr
             // Matching uses Contains rather than equality because manifest resource names carry a
             // prefix ahead of the file name. Contains is ordinal and case-sensitive, so a resource
             // whose name differs only in case is not found.
-            if(name.Contains(ctfFilePath1))
+            if(name.Contains(ctfFileName))
             {							
               embeddedCtfStream = assembly.GetManifestResourceStream(name);
               // Only the first match is used. Any later resource whose name also contains the
